@@ -10,7 +10,7 @@ namespace LevelUpNotif
         public override void RegisterEvents()
         {
             // Only the level-up event is registered here; the base registrations are not called.
-            CampaignEvents.HeroLevelledUp.AddNonSerializedListener(this, new Action<Hero, bool>(this.SetCharacterNotificationActive));
+            CampaignEvents.HeroLevelledUp.AddNonSerializedListener(this, this.SetCharacterNotificationActive);
         }
         private void SetCharacterNotificationActive(Hero hero, bool shouldNotify = true)
         {
