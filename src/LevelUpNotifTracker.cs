@@ -20,7 +20,7 @@ namespace LevelUpNotif
                 {
                     // Integer division result floors to the number of upgrades the troop's xp can
                     // pay for; 150 xp against a cost of 100 gives 1, 99 gives 0.
-                    double xpPercent = Math.Floor(((float)rosterElem.Xp / (float)rosterElem.Character.UpgradeXpCost));
+                    double xpPercent = Math.Floor((float)rosterElem.Xp / rosterElem.Character.UpgradeXpCost);
                     if ((int)xpPercent > 0)
                     {
                         IsTroopUpgradable = true;
