@@ -18,10 +18,10 @@ namespace LevelUpNotif
             {
                 foreach (TroopRosterElement rosterElem in MobileParty.MainParty.MemberRoster)
                 {
-                    // Integer division result floors to the number of upgrades the troop's xp can
+                    // The quotient floors to the number of upgrades the troop's xp can
                     // pay for; 150 xp against a cost of 100 gives 1, 99 gives 0.
-                    double xpPercent = Math.Floor((float)rosterElem.Xp / rosterElem.Character.UpgradeXpCost);
-                    if ((int)xpPercent > 0)
+                    double upgradeCount = Math.Floor((float)rosterElem.Xp / rosterElem.Character.UpgradeXpCost);
+                    if ((int)upgradeCount > 0)
                     {
                         IsTroopUpgradable = true;
                         break;
