@@ -43,11 +43,6 @@ namespace LevelUpNotif
             }
         }
 
-        public LevelUpNotifTracker() : base()
-        {
-
-        }
-
     }
     
 }
